@@ -9,141 +9,29 @@ namespace Microsoft.Phone.Controls
     /// <summary>
     /// A stand-in for the phone toolkit's AutoCompleteBox: a text box that suggests items as the user types.
     /// </summary>
-    public class AutoCompleteBox : DependencyObject
+    public class AutoCompleteBox : SelectionControl
     {
-        private object selectedItem;
-
-        /// <summary>
-        /// Occurs when the selected item changes.
-        /// </summary>
-        public event SelectionChangedEventHandler SelectionChanged;
-
-        /// <summary>
-        /// Gets or sets the selected item; a new one raises SelectionChanged, as a user's choice would.
-        /// </summary>
-        public object SelectedItem
-        {
-            get
-            {
-                return selectedItem;
-            }
-            set
-            {
-                if (!Equals(selectedItem, value))
-                {
-                    selectedItem = value;
-                    if (SelectionChanged != null)
-                    {
-                        SelectionChanged(this, new SelectionChangedEventArgs());
-                    }
-                }
-            }
-        }
     }
 
     /// <summary>
     /// A stand-in for the phone toolkit's ListPicker: a list from which the user picks one item.
     /// </summary>
-    public class ListPicker : DependencyObject
+    public class ListPicker : SelectionControl
     {
-        private object selectedItem;
-
-        /// <summary>
-        /// Occurs when the selected item changes.
-        /// </summary>
-        public event SelectionChangedEventHandler SelectionChanged;
-
-        /// <summary>
-        /// Gets or sets the selected item; a new one raises SelectionChanged, as a user's choice would.
-        /// </summary>
-        public object SelectedItem
-        {
-            get
-            {
-                return selectedItem;
-            }
-            set
-            {
-                if (!Equals(selectedItem, value))
-                {
-                    selectedItem = value;
-                    if (SelectionChanged != null)
-                    {
-                        SelectionChanged(this, new SelectionChangedEventArgs());
-                    }
-                }
-            }
-        }
     }
 
     /// <summary>
     /// A stand-in for the phone toolkit's LongListSelector: a long, grouped list of items.
     /// </summary>
-    public class LongListSelector : DependencyObject
+    public class LongListSelector : SelectionControl
     {
-        private object selectedItem;
-
-        /// <summary>
-        /// Occurs when the selected item changes.
-        /// </summary>
-        public event SelectionChangedEventHandler SelectionChanged;
-
-        /// <summary>
-        /// Gets or sets the selected item; a new one raises SelectionChanged, as a user's choice would.
-        /// </summary>
-        public object SelectedItem
-        {
-            get
-            {
-                return selectedItem;
-            }
-            set
-            {
-                if (!Equals(selectedItem, value))
-                {
-                    selectedItem = value;
-                    if (SelectionChanged != null)
-                    {
-                        SelectionChanged(this, new SelectionChangedEventArgs());
-                    }
-                }
-            }
-        }
     }
 
     /// <summary>
     /// A stand-in for the phone toolkit's Pivot: a set of pages of which one is shown.
     /// </summary>
-    public class Pivot : DependencyObject
+    public class Pivot : SelectionControl
     {
-        private object selectedItem;
-
-        /// <summary>
-        /// Occurs when the selected item changes.
-        /// </summary>
-        public event SelectionChangedEventHandler SelectionChanged;
-
-        /// <summary>
-        /// Gets or sets the selected item; a new one raises SelectionChanged, as a user's choice would.
-        /// </summary>
-        public object SelectedItem
-        {
-            get
-            {
-                return selectedItem;
-            }
-            set
-            {
-                if (!Equals(selectedItem, value))
-                {
-                    selectedItem = value;
-                    if (SelectionChanged != null)
-                    {
-                        SelectionChanged(this, new SelectionChangedEventArgs());
-                    }
-                }
-            }
-        }
     }
 
     /// <summary>

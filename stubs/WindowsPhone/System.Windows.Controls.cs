@@ -1,4 +1,5 @@
 // A stand-in for the Windows Phone host: the selection event and a Selector to stand on, as a ListBox.
+// SelectionControl is the stand-in's own: the selection controls share it here.
 // No rendering, layout or XAML; a phone app references the real Silverlight assemblies instead.
 using System.Windows.Controls.Primitives;
 
@@ -19,19 +20,9 @@ namespace System.Windows.Controls
     }
 
     /// <summary>
-    /// A list of items of which one can be selected.
+    /// The stand-in's one home of SelectedItem and SelectionChanged, which each real control declares for itself.
     /// </summary>
-    public class ListBox : Selector
-    {
-    }
-}
-
-namespace System.Windows.Controls.Primitives
-{
-    /// <summary>
-    /// A control of which one item can be selected.
-    /// </summary>
-    public abstract class Selector : DependencyObject
+    public abstract class SelectionControl : DependencyObject
     {
         private object selectedItem;
 
@@ -61,5 +52,22 @@ namespace System.Windows.Controls.Primitives
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// A list of items of which one can be selected.
+    /// </summary>
+    public class ListBox : Selector
+    {
+    }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    /// <summary>
+    /// A control of which one item can be selected.
+    /// </summary>
+    public abstract class Selector : SelectionControl
+    {
     }
 }
