@@ -55,7 +55,7 @@ namespace ToolkitExtensions
             AutoCompleteBox selector = d as AutoCompleteBox;
             if (selector == null)
             {
-                throw new ArgumentException("You must set the Command attached property on an element that derives from ListPicker.");
+                throw new ArgumentException("You must set the Command attached property on an element that derives from AutoCompleteBox.");
             }
             else
             {

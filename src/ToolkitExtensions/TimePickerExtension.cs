@@ -31,7 +31,7 @@ namespace ToolkitExtensions
             return (ICommand)selector.GetValue(CommandProperty);
         }
 
-        public static void SetCommand(DatePicker selector, ICommand value)
+        public static void SetCommand(TimePicker selector, ICommand value)
         {
             selector.SetValue(CommandProperty, value);
         }
@@ -42,7 +42,7 @@ namespace ToolkitExtensions
             TimePicker dtp = d as TimePicker;
             if (dtp == null)
             {
-                throw new ArgumentException("You must set the Command attached property on an element that derives from DatePicker.");
+                throw new ArgumentException("You must set the Command attached property on an element that derives from TimePicker.");
             }
             else
             {

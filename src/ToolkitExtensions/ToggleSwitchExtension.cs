@@ -49,7 +49,7 @@ namespace ToolkitExtensions
             ToggleSwitch selector = d as ToggleSwitch;
             if (selector == null)
             {
-                throw new ArgumentException("You must set the Command attached property on an element that derives from ListPicker.");
+                throw new ArgumentException("You must set the Command attached property on an element that derives from ToggleSwitch.");
             }
             else
             {
