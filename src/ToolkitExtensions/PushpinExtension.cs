@@ -57,12 +57,12 @@ namespace ToolkitExtensions
                 var old = e.OldValue as ICommand;
                 if (old != null)
                 {
-                    selector.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(OnClicked);
+                    selector.MouseLeftButtonDown -= OnClicked;
                 }
                 var newV = e.NewValue as ICommand;
                 if (newV != null)
                 {
-                    selector.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(OnClicked);
+                    selector.MouseLeftButtonDown += OnClicked;
                 }
             }
         }
